@@ -57,9 +57,9 @@ namespace WpfApp6
                         break;
                     }
                     // This letter is written once for each pick that does not match, so a
-                    // non-space cell keeps the last value drawn. Next(97, 122) has an exclusive
-                    // upper bound, so the letters run from 'a' to 'y' and 'z' never appears.
-                    litera[i] = (char)random.Next(97, 122);
+                    // non-space cell keeps the last value drawn. Next(97, 123) has an exclusive
+                    // upper bound, so the letters run from 'a' to 'z'.
+                    litera[i] = (char)random.Next(97, 123);
                 }
             }
             // Setting Value raises ValueChanged, which needs timer from above. Minimum is set
@@ -101,7 +101,7 @@ namespace WpfApp6
         /// </summary>
         private void Window_KeyDown(object sender, KeyEventArgs e)
         {
-            // litera holds only letters 'a' to 'y' and spaces, so digit and symbol keys can never
+            // litera holds only letters 'a' to 'z' and spaces, so digit and symbol keys can never
             // match and always count as mistakes.
             if (timer.IsEnabled == true && e.Key == Key.Oem3)
             {
