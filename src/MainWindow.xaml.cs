@@ -74,14 +74,15 @@ namespace WpfApp6
         {
             Title = textTwo.Text.Length.ToString() + " / " + litera.Length.ToString();
             textOne.Text += litera[index];
-            // The last character is shown on this tick, but index stays at 139. CheckSpeed then
-            // counts only 139 intervals, not 140.
+            // The last character is shown on this tick, and index is counted up to 140 before
+            // CheckSpeed, so the speed covers all 140 intervals.
             if (index != litera.Length - 1)
             {
                 index++;
             }
             else
             {
+                index++;
                 // Same end-of-round steps as buttonStop_Click. Keep the two paths in step.
                 CheckSpeed();
                 timer.Stop();
