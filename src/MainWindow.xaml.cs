@@ -1076,11 +1076,11 @@ namespace WpfApp6
 
                     break;
             }
-            // Speed is correct characters per minute: indexUser / (elapsed seconds / 60). Example:
-            // indexUser 29 after 60 s gives round(29 / 1) = 29. indexUser counts from -1, so with
-            // no correct keys the result can be -1 or 0. Nothing is written when speedone is 0,
+            // Speed is correct characters per minute: (indexUser + 1) / (elapsed seconds / 60).
+            // Example: indexUser 29 (30 correct) after 60 s gives round(30 / 1) = 30. With no
+            // correct keys the result is 0. Nothing is written when speedone is 0,
             // which leaves the previous label value in place.
-            if(speedone>0)  speed.Content = Math.Round(indexUser / (speedone / 60),0);
+            if(speedone>0)  speed.Content = Math.Round((indexUser + 1) / (speedone / 60),0);
         }
     }
 }
