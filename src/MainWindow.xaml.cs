@@ -97,7 +97,8 @@ namespace WpfApp6
         /// <summary>
         /// Every key block follows one pattern. While the timer runs, it highlights the key and
         /// compares the expected character at indexUser + 1. A match appends the character, adds to
-        /// the progress bar and advances indexUser. Anything else counts as one mistake. Keys are
+        /// the progress bar and advances indexUser. Anything else counts as one mistake, as does
+        /// any key once the whole text is typed, as no character is left to compare. Keys are
         /// checked while the timer is stopped (index is 0 only after a stop).
         /// </summary>
         private void Window_KeyDown(object sender, KeyEventArgs e)
@@ -110,7 +111,7 @@ namespace WpfApp6
                 literaUser = '`';
                 // If indexUser + 1 passes the characters shown so far, typing ahead still matches
                 // against text not yet revealed.
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "`";
                     // Progress steps differ from key to key, and ProgressBar caps the value at
@@ -127,7 +128,7 @@ namespace WpfApp6
             {
                 one.Fill = Brushes.DarkRed;
                 literaUser = '1';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "1";
                     progress.Value += 2;
@@ -142,7 +143,7 @@ namespace WpfApp6
             {
                 two.Fill = Brushes.DarkRed;
                 literaUser = '2';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "2";
                     progress.Value += 2;
@@ -157,7 +158,7 @@ namespace WpfApp6
             {
                 q.Fill = Brushes.DarkRed;
                 literaUser = 'q';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "q";
                     progress.Value += 2.25;
@@ -172,7 +173,7 @@ namespace WpfApp6
             {
                 a.Fill = Brushes.DarkRed;
                 literaUser = 'a';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "a";
                     progress.Value += 2.25;
@@ -187,7 +188,7 @@ namespace WpfApp6
             {
                 z.Fill = Brushes.DarkRed;
                 literaUser = 'z';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "z";
                     progress.Value += 2;
@@ -202,7 +203,7 @@ namespace WpfApp6
             {
                 nine.Fill = Brushes.DarkRed;
                 literaUser = '9';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "9";
                     progress.Value += 2;
@@ -217,7 +218,7 @@ namespace WpfApp6
             {
                 i.Fill = Brushes.DarkRed;
                 literaUser = 'i';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "i";
                     progress.Value += 1;
@@ -232,7 +233,7 @@ namespace WpfApp6
             {
                 k.Fill = Brushes.DarkRed;
                 literaUser = 'k';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "k";
                     progress.Value += 2;
@@ -248,7 +249,7 @@ namespace WpfApp6
             {
                 zpt.Fill = Brushes.DarkRed;
                 literaUser = ';';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += ";";
                     progress.Value += 1;
@@ -263,7 +264,7 @@ namespace WpfApp6
             {
                 three.Fill = Brushes.GreenYellow;
                 literaUser = '3';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "3";
                     progress.Value += 2.25;
@@ -278,7 +279,7 @@ namespace WpfApp6
             {
                 w.Fill = Brushes.GreenYellow;
                 literaUser = 'w';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "w";
                     progress.Value += 3.15;
@@ -293,7 +294,7 @@ namespace WpfApp6
             {
                 s.Fill = Brushes.GreenYellow;
                 literaUser = 's';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "s";
                     progress.Value += 1.5;
@@ -308,7 +309,7 @@ namespace WpfApp6
             {
                 x.Fill = Brushes.GreenYellow;
                 literaUser = 'x';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "x";
                     progress.Value += 2.2;
@@ -323,7 +324,7 @@ namespace WpfApp6
             {
                 zero.Fill = Brushes.GreenYellow;
                 literaUser = '0';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "0";
                     progress.Value += 2;
@@ -338,7 +339,7 @@ namespace WpfApp6
             {
                 o.Fill = Brushes.GreenYellow;
                 literaUser = 'o';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "o";
                     progress.Value += 2;
@@ -353,7 +354,7 @@ namespace WpfApp6
             {
                 l.Fill = Brushes.GreenYellow;
                 literaUser = 'l';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "l";
                     progress.Value += 0.75;
@@ -368,7 +369,7 @@ namespace WpfApp6
             {
                 dot.Fill = Brushes.GreenYellow;
                 literaUser = '.';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += ".";
                     progress.Value += 1;
@@ -383,7 +384,7 @@ namespace WpfApp6
             {
                 four.Fill = Brushes.DarkGreen;
                 literaUser = '4';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "4";
                     progress.Value += 2;
@@ -398,7 +399,7 @@ namespace WpfApp6
             {
                 ee.Fill = Brushes.DarkGreen;
                 literaUser = 'e';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "e";
                     progress.Value += 2;
@@ -413,7 +414,7 @@ namespace WpfApp6
             {
                 d.Fill = Brushes.DarkGreen;
                 literaUser = 'd';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "d";
                     progress.Value += 2.5;
@@ -428,7 +429,7 @@ namespace WpfApp6
             {
                 c.Fill = Brushes.DarkGreen;
                 literaUser = 'c';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "c";
                     progress.Value += 1.9;
@@ -443,7 +444,7 @@ namespace WpfApp6
             {
                 def.Fill = Brushes.DarkGreen;
                 literaUser = '-';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "-";
                     progress.Value += 2;
@@ -458,7 +459,7 @@ namespace WpfApp6
             {
                 equal.Fill = Brushes.DarkGreen;
                 literaUser = '+';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "+";
                     progress.Value += 2;
@@ -473,7 +474,7 @@ namespace WpfApp6
             {
                 p.Fill = Brushes.DarkGreen;
                 literaUser = 'p';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "p";
                     progress.Value += 2.25;
@@ -488,7 +489,7 @@ namespace WpfApp6
             {
                 brackopen.Fill = Brushes.DarkGreen;
                 literaUser = '[';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "[";
                     progress.Value += 2;
@@ -503,7 +504,7 @@ namespace WpfApp6
             {
                 brackclose.Fill = Brushes.DarkGreen;
                 literaUser = ']';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "]";
                     progress.Value += 2;
@@ -518,7 +519,7 @@ namespace WpfApp6
             {
                 backslash.Fill = Brushes.DarkGreen;
                 literaUser = '\\';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "\\";
                     progress.Value += 2;
@@ -533,7 +534,7 @@ namespace WpfApp6
             {
                 dotzpt.Fill = Brushes.DarkGreen;
                 literaUser = ';';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += ";";
                     progress.Value += 1;
@@ -548,7 +549,7 @@ namespace WpfApp6
             {
                 apostr.Fill = Brushes.DarkGreen;
                 literaUser = '\'';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "'";
                     progress.Value += 2;
@@ -563,7 +564,7 @@ namespace WpfApp6
             {
                 slash.Fill = Brushes.DarkGreen;
                 literaUser = '/';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "/";
                     progress.Value += 2;
@@ -578,7 +579,7 @@ namespace WpfApp6
             {
                 five.Fill = Brushes.DarkBlue;
                 literaUser = '5';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "5";
                     progress.Value += 2;
@@ -593,7 +594,7 @@ namespace WpfApp6
             {
                 six.Fill = Brushes.DarkBlue;
                 literaUser = '6';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "6";
                     progress.Value += 2;
@@ -608,7 +609,7 @@ namespace WpfApp6
             {
                 r.Fill = Brushes.DarkBlue;
                 literaUser = 'r';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "r";
                     progress.Value += 1;
@@ -623,7 +624,7 @@ namespace WpfApp6
             {
                 t.Fill = Brushes.DarkBlue;
                 literaUser = 't';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "t";
                     progress.Value += 1.25;
@@ -638,7 +639,7 @@ namespace WpfApp6
             {
                 f.Fill = Brushes.DarkBlue;
                 literaUser = 'f';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "f";
                     progress.Value += 1;
@@ -653,7 +654,7 @@ namespace WpfApp6
             {
                 g.Fill = Brushes.DarkBlue;
                 literaUser = 'g';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "g";
                     progress.Value += 2.5;
@@ -668,7 +669,7 @@ namespace WpfApp6
             {
                 v.Fill = Brushes.DarkBlue;
                 literaUser = 'v';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "v";
                     progress.Value += 2.5;
@@ -683,7 +684,7 @@ namespace WpfApp6
             {
                 b.Fill = Brushes.DarkBlue;
                 literaUser = 'b';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "b";
                     progress.Value += 2.5;
@@ -698,7 +699,7 @@ namespace WpfApp6
             {
                 seven.Fill = Brushes.Purple;
                 literaUser = '7';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "7";
                     progress.Value += 2;
@@ -713,7 +714,7 @@ namespace WpfApp6
             {
                 eight.Fill = Brushes.Purple;
                 literaUser = '8';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "8";
                     progress.Value += 2;
@@ -728,7 +729,7 @@ namespace WpfApp6
             {
                 y.Fill = Brushes.Purple;
                 literaUser = 'y';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "y";
                     progress.Value += 2.5;
@@ -743,7 +744,7 @@ namespace WpfApp6
             {
                 u.Fill = Brushes.Purple;
                 literaUser = 'u';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "u";
                     progress.Value += 2.5;
@@ -758,7 +759,7 @@ namespace WpfApp6
             {
                 h.Fill = Brushes.Purple;
                 literaUser = 'h';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "h";
                     progress.Value += 2.25;
@@ -773,7 +774,7 @@ namespace WpfApp6
             {
                 j.Fill = Brushes.Purple;
                 literaUser = 'j';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "j";
                     progress.Value += 1;
@@ -788,7 +789,7 @@ namespace WpfApp6
             {
                 n.Fill = Brushes.Purple;
                 literaUser = 'n';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "n";
                     progress.Value += 2.25;
@@ -803,7 +804,7 @@ namespace WpfApp6
             {
                 m.Fill = Brushes.Purple;
                 literaUser = 'm';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "m";
                     progress.Value += 3.25;
@@ -818,7 +819,7 @@ namespace WpfApp6
             {
                 space.Fill = Brushes.DarkOrange;
                 literaUser = ' ';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += " ";
                     progress.Value += 1.25;
@@ -835,7 +836,7 @@ namespace WpfApp6
             {
                 backspace.Fill = Brushes.DarkGray;
                 literaUser = '\\';
-                if (litera[indexUser + 1] == literaUser)
+                if (indexUser + 1 < litera.Length && litera[indexUser + 1] == literaUser)
                 {
                     textTwo.Text += "\\";
                     progress.Value += 2;
