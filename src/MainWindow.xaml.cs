@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System;
 using System.Windows.Controls;
-using WpfApp6;
 using System.Windows.Threading;
 
 namespace WpfApp6
