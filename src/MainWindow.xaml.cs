@@ -37,18 +37,18 @@ namespace WpfApp6
             Random random = new Random();
             Random r = new Random();
             int[] randomSpace = new int[30];
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < randomSpace.Length; i++)
             {
                 // The upper bound is exclusive, so every pick is a valid index, 0 to 139.
-                randomSpace[i] = r.Next(0, 140);
+                randomSpace[i] = r.Next(0, litera.Length);
             }
             // Builds a fixed 140-character sequence once per window. Every round reuses it, so
             // each Start replays the same text.
-            for (int i = 0; i < 140; i++)
+            for (int i = 0; i < litera.Length; i++)
             {
                 // A position becomes a space if any of the 30 random picks hit it. Picks can
                 // repeat, so there are at most 30 spaces.
-                for (int j = 0; j < 30; j++)
+                for (int j = 0; j < randomSpace.Length; j++)
                 {
                     if (i == randomSpace[j])
                     {
