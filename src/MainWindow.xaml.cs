@@ -1024,63 +1024,63 @@ namespace WpfApp6
         /// </summary>
         void CheckSpeed()
         {
-            double speedone = 0;
+            double elapsedSeconds = 0;
             // The multipliers below must stay in step with the intervals in dif_ValueChanged, in
             // seconds. Level 5 is 3 s per tick, so index 20 means 60 s. Any other slider value
-            // leaves speedone at 0 and no speed is shown.
+            // leaves elapsedSeconds at 0 and no speed is shown.
             switch (Math.Round(dif.Value, 0))
             {
                 case 1:
-                    speedone = index * 5;
+                    elapsedSeconds = index * 5;
                     break;
 
                 case 2:
-                    speedone = index * 4.5;
+                    elapsedSeconds = index * 4.5;
                     break;
 
                 case 3:
-                    speedone = index * 4;
+                    elapsedSeconds = index * 4;
                     break;
 
                 case 4:
-                    speedone = index * 3.5;
+                    elapsedSeconds = index * 3.5;
                     break;
 
                 case 5:
-                    speedone = index * 3;
+                    elapsedSeconds = index * 3;
 
                     break;
 
                 case 6:
-                    speedone = index * 2.5;
+                    elapsedSeconds = index * 2.5;
 
                     break;
 
                 case 7:
-                    speedone = index * 2;
+                    elapsedSeconds = index * 2;
 
                     break;
 
                 case 8:
-                    speedone = index * 1.5;
+                    elapsedSeconds = index * 1.5;
 
                     break;
 
                 case 9:
-                    speedone = index;
+                    elapsedSeconds = index;
 
                     break;
 
                 case 10:
-                    speedone = index * 0.5;
+                    elapsedSeconds = index * 0.5;
 
                     break;
             }
             // Speed is correct characters per minute: (indexUser + 1) / (elapsed seconds / 60).
             // Example: indexUser 29 (30 correct) after 60 s gives round(30 / 1) = 30. With no
-            // correct keys the result is 0. Nothing is written when speedone is 0,
+            // correct keys the result is 0. Nothing is written when elapsedSeconds is 0,
             // which leaves the previous label value in place.
-            if(speedone>0)  speed.Content = Math.Round((indexUser + 1) / (speedone / 60),0);
+            if(elapsedSeconds>0)  speed.Content = Math.Round((indexUser + 1) / (elapsedSeconds / 60),0);
         }
     }
 }
