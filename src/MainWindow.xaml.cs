@@ -97,8 +97,8 @@ namespace WpfApp6
         /// Every key block follows one pattern. While the timer runs, it highlights the key and
         /// compares the expected character at indexUser + 1. A match appends the character, adds to
         /// the progress bar and advances indexUser. Anything else counts as one mistake, as does
-        /// any key once the whole text is typed, as no character is left to compare. Keys are
-        /// checked while the timer is stopped (index is 0 only after a stop).
+        /// any key once the whole text is typed, as no character is left to compare. While the
+        /// timer is stopped, keys are neither lit nor checked.
         /// </summary>
         private void Window_KeyDown(object sender, KeyEventArgs e)
         {
